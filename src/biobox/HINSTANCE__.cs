@@ -1,0 +1,4 @@
+internal struct HINSTANCE__
+{
+	public int unused;
+}
