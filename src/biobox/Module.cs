@@ -26,12 +26,11 @@ internal partial class Module
 
 	public unsafe static void glislGetIntegervDUMMY(void* context, int datatype, int* integerdata)
 	{
-		int num = datatype;
-		if (num != 1)
+		if (datatype != 1)
 		{
-			if (num != 10000)
+			if (datatype != 10000)
 			{
-				if (num != 10001)
+				if (datatype != 10001)
 				{
 					return;
 				}
