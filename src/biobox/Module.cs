@@ -125,12 +125,12 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("libGL.so.1")]
-	public static extern void glFrustum(double p0, double p1, double p2, double p3, double p4, double p5);
+	public static extern void glFrustum(double left, double right, double bottom, double top, double znear, double zfar);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("libm.so.6")]
-	public static extern double tan(double p0);
+	public static extern double tan(double angle);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
